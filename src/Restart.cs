@@ -11,6 +11,12 @@ public class Restart : MonoBehaviour
             // win" reloads.
             Anarch.anarch_test = true;
             moov_lift.abc = 0;
+            case_1n.count = 0;
+            case_1n.key_1 = false;
+            case_2n.count = 0;
+            case_2n.key_2 = false;
+            case_3n.count = 0;
+            case_3n.key_3 = false;
             SceneManager.LoadScene("Go for win");
         }
     }

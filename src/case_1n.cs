@@ -3,7 +3,7 @@ using UnityEngine;
 public class case_1n : MonoBehaviour
 {
     /// <summary>
-    /// Static and never reset on restart, so after R the cycle resumes from its old step.
+    /// Static, so it survives a scene reload; Restart sets it back to 0 with the key.
     /// </summary>
     public static short count = 0;
 
