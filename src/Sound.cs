@@ -6,9 +6,9 @@ public class Sound : MonoBehaviour
 
     private void Update()
     {
-        // GetKey is true every frame T is held, so Play restarts the clip from the beginning each
-        // frame.
-        if (Input.GetKey(KeyCode.T))
+        // GetKey is true every frame T is held, so Play is called only while the clip is not
+        // playing.
+        if (Input.GetKey(KeyCode.T) && !music.isPlaying)
         {
             music.Play();
         }
