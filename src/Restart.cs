@@ -10,7 +10,7 @@ public class Restart : MonoBehaviour
             // Statics outlive LoadScene, so they are reset here before the scene named "Go for
             // win" reloads.
             Anarch.anarch_test = true;
-            moov_lift.abc = 0;
+            moov_lift.selected = 0;
             case_1n.count = 0;
             case_1n.key_1 = false;
             case_2n.count = 0;

@@ -6,7 +6,7 @@ public class moov_lift : MonoBehaviour
     /// Shared selector: 1 means the lift has control, 2 the platform. Static, so Restart must reset
     /// it.
     /// </summary>
-    public static int abc = 0;
+    public static int selected = 0;
     public GameObject lift;
     public GameObject platf;
     private float upSpeed = 0.12f;
@@ -16,7 +16,7 @@ public class moov_lift : MonoBehaviour
     /// </summary>
     private void OnMouseDown()
     {
-        abc = 1;
+        selected = 1;
     }
     // Start is called before the first frame update
     void Start()
@@ -27,7 +27,7 @@ public class moov_lift : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (abc == 1)
+        if (selected == 1)
         {
             // Colors are reassigned every frame while selected, which also undoes the platform's
             // green.

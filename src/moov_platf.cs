@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Takes control when clicked, sharing moov_lift.abc as the selector.
+/// Takes control when clicked, sharing moov_lift.selected as the selector.
 /// </summary>
 public class moov_platf : MonoBehaviour
 {
@@ -11,7 +11,7 @@ public class moov_platf : MonoBehaviour
     private float moveSpeed = 0.1f;
     private void OnMouseDown()
     {
-        moov_lift.abc = 2;
+        moov_lift.selected = 2;
     }
     // Start is called before the first frame update
     void Start()
@@ -22,7 +22,7 @@ public class moov_platf : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (moov_lift.abc == 2)
+        if (moov_lift.selected == 2)
         {
             platf.GetComponent<Renderer>().material.color = Color.green;
             // Whitens both lifts while the platform is active, marking which object the arrows

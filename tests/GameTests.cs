@@ -12,7 +12,7 @@ public class GameTests
         case_1n.count = case_2n.count = case_3n.count = 0;
         case_1n.key_1 = case_2n.key_2 = case_3n.key_3 = false;
         Anarch.anarch_test = true;
-        moov_lift.abc = 0;
+        moov_lift.selected = 0;
         Host.Load();
     }
 
