@@ -12,9 +12,9 @@ public class finish_scr : MonoBehaviour
         }
     }
 
-    private void OnTriggerEnter(Collider colider)
+    private void OnTriggerEnter(Collider other)
     {
-        if (colider.gameObject.tag == "MainCamera")
+        if (other.gameObject.tag == "MainCamera")
         {
             Application.Quit();
         }
